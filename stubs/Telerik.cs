@@ -65,7 +65,23 @@ namespace Telerik.Windows.Controls.GridView
     public class GridViewRow : FrameworkElement
     {
         RadGridView Grid => (RadGridView)Parent;
-        public Visibility? DetailsVisibility { get; set; }
+        FrameworkElement details;
+        Visibility? detailsVisibility;
+        public Visibility? DetailsVisibility
+        {
+            get => detailsVisibility;
+            set
+            {
+                detailsVisibility = value;
+                if (value != Visibility.Visible) Children.Remove(details);
+                else if (details != null) Add(details);
+                else
+                {
+                    Add(details = Grid.RowDetailsTemplate.LoadContent());
+                    Grid.OnLoadingRowDetails(details);
+                }
+            }
+        }
         internal string Values => string.Join(" | ", Grid.Columns.Where(c => c.CellTemplate == null).Select(c => DataContext.GetType().GetProperty(c.UniqueName).GetValue(DataContext)));
     }
 }
