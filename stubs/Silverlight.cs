@@ -67,8 +67,8 @@ namespace System.Windows
         public static object Create(XElement element, object root)
         {
             var xmlns = element.Name.NamespaceName;
-            string[] names = xmlns.StartsWith("clr-namespace:") ? [xmlns[14..].Split(';')[0]] : ["System.Windows.Controls", "System.Windows.Controls.Primitives"];
-            var obj = Activator.CreateInstance(names.Select(n => Type.GetType(n + "." + element.Name.LocalName)).First(t => t != null));
+            string[] namespaces = xmlns.StartsWith("clr-namespace:") ? [xmlns[14..].Split(';')[0]] : ["System.Windows.Controls", "System.Windows.Controls.Primitives"];
+            var obj = Activator.CreateInstance(namespaces.Select(n => Type.GetType(n + "." + element.Name.LocalName)).First(t => t != null));
             Fill(obj, element, root);
             return obj;
         }
@@ -80,8 +80,8 @@ namespace System.Windows
                     root.GetType().GetField(attribute.Value, BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(root, obj);
                 else if (attribute.Name.Namespace == XNamespace.None)
                 {
-                    var handler = obj.GetType().GetEvent(attribute.Name.LocalName);
-                    if (handler != null) handler.AddEventHandler(obj, Delegate.CreateDelegate(handler.EventHandlerType, root, attribute.Value));
+                    var eventInfo = obj.GetType().GetEvent(attribute.Name.LocalName);
+                    if (eventInfo != null) eventInfo.AddEventHandler(obj, Delegate.CreateDelegate(eventInfo.EventHandlerType, root, attribute.Value));
                     else obj.GetType().GetProperty(attribute.Name.LocalName).SetValue(obj, attribute.Value);
                 }
             foreach (var child in element.Elements())
